@@ -114,6 +114,18 @@ public class DroneTest : MonoBehaviour
         Destroy(gameObject, 5f);
     }
 
+    /// <summary>
+    /// A shot-down drone crashes at 0 health or below.
+    /// </summary>
+    public void ApplyDamage(int DamageValue)
+    {
+        Plane_Health = Plane_Health - DamageValue;
+        if (Plane_Health <= 0)
+        {
+            CrashLand();
+        }
+    }
+
     private void CrashExplode()
     {
         Instantiate(CrashParticle, transform.position, Quaternion.identity);

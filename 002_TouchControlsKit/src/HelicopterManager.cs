@@ -160,9 +160,9 @@ public class HelicopterManager : MonoBehaviour
                 Debug.Log("----Helicapter Shooting Player");
                 int[] mDamageArr = { 15, 25, 30 };
                  // The upper bound of the int Range is exclusive, so rnd is 0 or 1 and the damage
-                 // dealt is 0 or 50; the array values are never read.
+                 // dealt is 15 or 25.
                  int rnd = Random.Range(0, mDamageArr.Length-1);
-                PlayerManager.myScript.PlayerDamage(rnd * 50);
+                PlayerManager.myScript.PlayerDamage(mDamageArr[rnd]);
             }
         }
     }

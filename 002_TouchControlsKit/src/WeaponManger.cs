@@ -124,8 +124,8 @@ public class WeaponManger : MonoBehaviour {
 					if(Crosshair.myScript!=null){
 						Crosshair.myScript.ApplyColor(true);
 					}
-					if(hit.transform.GetComponent<AircraftTest>()!=null && hit.transform.GetComponent<AircraftTest>().Plane_Health>0){
-						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<AircraftTest>().Plane_Health/100);
+					if(hit.transform.GetComponent<DroneTest>()!=null && hit.transform.GetComponent<DroneTest>().Plane_Health>0){
+						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<DroneTest>().Plane_Health/100);
 					}
 					
 				}
@@ -134,8 +134,8 @@ public class WeaponManger : MonoBehaviour {
 					if(Crosshair.myScript!=null){
 						Crosshair.myScript.ApplyColor(true);
 					}
-					if(hit.transform.GetComponent<DroneManager>()!=null && hit.transform.GetComponent<DroneManager>().DroneHealth>0){
-						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<DroneManager>().DroneHealth/100);
+					if(hit.transform.GetComponent<HelicopterManager>()!=null && hit.transform.GetComponent<HelicopterManager>().HelicopterHealth>0){
+						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth/100);
 					}
 					
 				}
@@ -363,22 +363,22 @@ public class WeaponManger : MonoBehaviour {
 			}
 			
 			
-			if(hit.transform.tag.Contains("AirCraft") && hit.transform.GetComponent<AircraftTest>()!=null){
+			if(hit.transform.tag.Contains("AirCraft") && hit.transform.GetComponent<DroneTest>()!=null){
 				
-				if(hit.transform.GetComponent<AircraftTest>().Plane_Health>0){
+				if(hit.transform.GetComponent<DroneTest>().Plane_Health>0){
 					
 					if(Is_Sniper){
 						int[] dm= {50,80};
 						int rand =Random.Range(0,dm.Length-1);
-						hit.transform.GetComponent<AircraftTest>().ApplyDamage(dm[rand]);
+						hit.transform.GetComponent<DroneTest>().ApplyDamage(dm[rand]);
 					}
 					else{
 						int[] dm= {20,30};
 						int rand =Random.Range(0,dm.Length-1);
-						hit.transform.GetComponent<AircraftTest>().ApplyDamage(dm[rand]);
+						hit.transform.GetComponent<DroneTest>().ApplyDamage(dm[rand]);
 					}
 					
-					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<AircraftTest>().Plane_Health/100);
+					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<DroneTest>().Plane_Health/100);
 				}
 				
 				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
@@ -388,23 +388,23 @@ public class WeaponManger : MonoBehaviour {
 				
 			}
 			
-			if(hit.transform.tag.Contains("Drone") && hit.transform.GetComponent<DroneManager>()!=null){
+			if(hit.transform.tag.Contains("Drone") && hit.transform.GetComponent<HelicopterManager>()!=null){
 				
-				if(hit.transform.GetComponent<DroneManager>().DroneHealth>0){
+				if(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth>0){
 					
 					if(Is_Sniper){
 						int[] dm= {50,80};
 						int rand =Random.Range(0,dm.Length-1);
-						hit.transform.GetComponent<DroneManager>().ApplyDamage(dm[rand]);
+						hit.transform.GetComponent<HelicopterManager>().ApplyDamage(dm[rand]);
 					}
 					else{
 						int[] dm= {20,30};
 						int rand =Random.Range(0,dm.Length-1);
-						hit.transform.GetComponent<DroneManager>().ApplyDamage(dm[rand]);
+						hit.transform.GetComponent<HelicopterManager>().ApplyDamage(dm[rand]);
 					}
 					
 					
-					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<DroneManager>().DroneHealth/100);
+					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth/100);
 				}
 				
 				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
