@@ -221,7 +221,7 @@ public class TPS_Controls : MonoBehaviour
 					}
 				}
 				}
-				else if (Is_CanMoveFromCrouch && !VulcanManager.myScript.Is_VulcanActive && !Is_PlayerInCrouch)
+				else if (Is_CanMoveFromCrouch && !VulcanManager.myScript.Is_VulcanActive)
 						{
 							// To leave cover the forward push must exceed 0.4, a stricter
 							// threshold than normal walking. Movement is also blocked until
