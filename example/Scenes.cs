@@ -230,6 +230,8 @@ public static class Scenes
         ground.tag = "Road";
         Add<Collider>(ground).size = new Vector3(200, 1, 200);
 
+        Add<Collider>(Obj("Buildings", null, 0, 0, 150)).size = new Vector3(300, 60, 2);
+
         // The on-screen controls.
         GameObject canvas = Obj("Canvas");
         GameObject playArea = Obj("PlayArea", canvas);
@@ -402,8 +404,9 @@ public static class Scenes
         GameObject hull = Obj("Hull", panzer.gameObject);
         hull.tag = "Panzer";
         var hullBox = Add<Collider>(hull); hullBox.size = new Vector3(4, 2.5f, 6); hullBox.center = new Vector3(0, 1.25f, 0);
-        var shell = Add<PanzerBullet>(Hidden(Obj("PanzerShell", hull, 0, 1, -3.5f)));
-        shell.BulletSpeed = 20; shell.BulletRange = 45; shell.Exp_Radius = 5; shell.Explosion_Part = explosion;
+        // The shell waits in the barrel until it is given its speed.
+        var shell = Add<PanzerBullet>(Obj("PanzerShell", hull, 0, 1, -3.5f));
+        shell.BulletRange = 45; shell.Exp_Radius = 5; shell.Explosion_Part = explosion;
         Add<Collider>(shell.gameObject).size = new Vector3(0.3f, 0.3f, 0.3f);
 
         var truck = Add<VehicleAmmoManager>(Obj("GunTruck", null, -12, 0, 35));
