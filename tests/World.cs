@@ -23,11 +23,13 @@ static class World
         Engine.Frame();
     }
 
-    /// <summary>Picks the mission on the menu and plays it; returns before the level's first
-    /// frame, so a test can set the scene up as it needs.</summary>
+    /// <summary>Picks the mission on the menu and plays it, in the example's level laid out under
+    /// the scene name given; returns before the level's first frame, so a test can set the scene
+    /// up as it needs.</summary>
     public static void Play(int level = 2, int unlocked = 0, string scene = "1_AbandonedCity")
     {
         Menu(Math.Max(level, unlocked));
+        if (scene != "1_AbandonedCity") Engine.AddScene(scene, Scenes.Level);
         MenuManager.myScript.MissionSelction(level);
         MenuManager.myScript.BtnPlay_Call();
         Engine.Frame();

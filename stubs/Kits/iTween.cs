@@ -69,11 +69,13 @@ public class iTween : MonoBehaviour
         set { if (kind == Scale) transform.localScale = value; else if (Local) transform.localPosition = value; else transform.position = value; }
     }
 
-    // A tween that starts replaces one of the same kind that runs on its object.
+    // A tween that starts replaces one of the same kind that runs on its object; value tweens
+    // replace only one that drives the same onupdate handler.
     void Begin()
     {
         foreach (Component c in gameObject.components.ToArray())
-            if (c is iTween other && other != this && other.kind == kind && other.running && !other.done)
+            if (c is iTween other && other != this && other.kind == kind && other.running && !other.done
+                && (kind != Value || Equals(other.args["onupdate"], args["onupdate"])))
             {
                 other.done = true;
                 Destroy(other);
