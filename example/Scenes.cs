@@ -66,7 +66,6 @@ public static class Scenes
             else if (f.FieldType == typeof(Text)) f.SetValue(script, Add<Text>(Obj(f.Name, g)));
             else if (f.FieldType == typeof(Image)) f.SetValue(script, Add<Image>(Obj(f.Name, g)));
             else if (f.FieldType == typeof(Sprite)) f.SetValue(script, new Sprite { name = f.Name });
-            else if (f.FieldType == typeof(Transform)) f.SetValue(script, Obj(f.Name, g).transform);
             else if (f.FieldType == typeof(Sprite[])) f.SetValue(script, new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() });
         }
         return script;

@@ -90,6 +90,7 @@ public class WeaponTests
         PlayAreaManager.myScript.BtnFire_CallOut();
         Engine.Run(1);
         Assert.Equal(TPS_Controls.PlayerStates.Crouch, TPS_Controls.myScript.PlayerState);
+        Assert.False(PlayAreaManager.myScript.Is_OnFireButton);
     }
 
     [Theory]

@@ -11,7 +11,7 @@ namespace UnityEngine
     public enum RuntimePlatform { LinuxPlayer, Android }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum TextAnchor { UpperCenter, MiddleLeft, MiddleCenter }
-    public enum KeyCode { None, A }
+    public enum KeyCode { A }
 
     public class SerializeField : Attribute { }
     public class HideInInspector : Attribute { }
