@@ -420,18 +420,24 @@ public static class Scenes
         drone.Bomb = Prefab("Bomb"); drone.CrashParticle = crash; drone.Player = player;
         drone.Plane_Health = 100; drone.Bomb_Delay = 5; drone.Aircraft_Speed = 0.1f;
 
-        GameObject heli = Obj("Helicopter", null, -30, 25, 80);
-        heli.tag = "Helicopter";
-        var heliBox = Add<Collider>(heli); heliBox.size = new Vector3(3, 2, 6);
-        var helicopter = Add<HelicopterManager>(heli);
-        Set(helicopter, "mAnimationCurves", new[] { new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0)), new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 0.5f)) });
-        Set(helicopter, "Helicopter", heli.transform);
-        helicopter.HelicopterStartDelay = 30; helicopter.Helicopterspeed = 0.005f; helicopter.OffsetDistance = 25;
-        helicopter.Player_Offset = 0.3f; helicopter.ShootHoverspeed = 1; helicopter.SideHoverMovementOffset = 6; helicopter.ForwardHoverMovementOffset = 2;
-        helicopter.Bullet = Prefab("HeliBullet"); helicopter.Muzzle_Effect = Prefab("HeliMuzzle"); helicopter.CrashParticle = crash;
-        helicopter.Bullet_Pos1 = Obj("GunLeft", heli, -1); helicopter.Bullet_Pos2 = Obj("GunRight", heli, 1);
-        Add<MapMarker>(heli);
-        Add<IgnoreCollision>(heli);
+        // Two helicopters fly in late; the second, tagged "Drone", is the small one.
+        GameObject Helicopter(string name, string tag, float x, float delay)
+        {
+            GameObject heli = Obj(name, null, x, 25, 80);
+            heli.tag = tag;
+            Add<Collider>(heli).size = new Vector3(3, 2, 6);
+            var helicopter = Add<HelicopterManager>(heli);
+            Set(helicopter, "mAnimationCurves", new[] { new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0)), new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 0.5f)) });
+            Set(helicopter, "Helicopter", heli.transform);
+            helicopter.HelicopterStartDelay = delay; helicopter.Helicopterspeed = 0.005f; helicopter.OffsetDistance = 25;
+            helicopter.Player_Offset = 0.3f; helicopter.ShootHoverspeed = 1; helicopter.SideHoverMovementOffset = 6; helicopter.ForwardHoverMovementOffset = 2;
+            helicopter.Bullet = Prefab("HeliBullet"); helicopter.Muzzle_Effect = Prefab("HeliMuzzle"); helicopter.CrashParticle = crash;
+            helicopter.Bullet_Pos1 = Obj("GunLeft", heli, -1); helicopter.Bullet_Pos2 = Obj("GunRight", heli, 1);
+            Add<MapMarker>(heli);
+            return heli;
+        }
+        Add<IgnoreCollision>(Helicopter("Helicopter", "Helicopter", -30, 30));
+        Helicopter("DroneCopter", "Drone", 30, 45);
 
         Add<Level_Info>(Obj("Level_Info")).Enemies_in_Wave = new List<GameObject> { soldier.gameObject };
 

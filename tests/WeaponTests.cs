@@ -98,10 +98,12 @@ public class WeaponTests
     [InlineData("GunTruck", 1.5f)]
     [InlineData("Drone", 0)]
     [InlineData("Helicopter", 0)]
+    [InlineData("DroneCopter", 0)]
     public void L6_VehiclesAndAircraftTakeDamage(string target, float y)
     {
         Play();
         Find("Helicopter").GetComponent<HelicopterManager>().HelicopterStartDelay = 1000;
+        Find("DroneCopter").GetComponent<HelicopterManager>().HelicopterStartDelay = 1000;
         Engine.Frame();
         Find("Drone").GetComponent<DroneTest>().CancelInvoke();
         InSights(target, 1.91f - y);
