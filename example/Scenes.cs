@@ -51,6 +51,17 @@ public static class Scenes
 
     static T Add<T>(GameObject g) where T : Component, new() => g.AddComponent<T>();
 
+    /// <summary>A screen that tweens in: its title starts at scale 0, its down panel off to the
+    /// side, its back button hidden.</summary>
+    static T Screen<T>(GameObject g, string backButton = null, float panelX = -2500) where T : MonoBehaviour, new()
+    {
+        T screen = Add<T>(g);
+        if (backButton != null) Set(screen, backButton, Hidden(Ui(backButton, g)));
+        Set(screen, "Ttl", Ui("Ttl", g, 0, 0));
+        Set(screen, "DownPanel", Ui("DownPanel", g, panelX));
+        return screen;
+    }
+
     static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
@@ -108,16 +119,13 @@ public static class Scenes
         return tiles;
     }
 
-    static void Campaign(MonoBehaviour screen, int firstLevel, string lockName = null)
+    static T Campaign<T>(GameObject g, int firstLevel, string lockName = null) where T : MonoBehaviour, new()
     {
-        GameObject g = screen.gameObject;
+        T screen = Screen<T>(g, "Btn_BackCamp1");
         GameObject levelStuff = Obj("LevelStuff", g, 2500);
         Set(screen, "LevelStuff", levelStuff);
         Set(screen, "Missions", Tiles(levelStuff, firstLevel));
         Set(screen, "Dots", Row("Dot", 5, g));
-        Set(screen, "Btn_BackCamp1", Hidden(Ui("Btn_BackCamp1", g)));
-        Set(screen, "Ttl", Ui("Ttl", g, 0, 0));
-        Set(screen, "DownPanel", Ui("DownPanel", g, -2500));
         Set(screen, "BG_Camp1", Faded(Ui("BG_Camp1", g, 0, 1, 0), 1, 0.25f));
         if (lockName != null) Set(screen, lockName, Ui(lockName, g, -2500));
         if (screen.GetType().GetField("Stars") != null)
@@ -126,6 +134,7 @@ public static class Scenes
             Set(screen, "MissionScroll", Hidden(Ui("MissionScroll", g)));
             Set(screen, "LevelDetailsObj", Ui("LevelDetailsObj", g, 0, 0));
         }
+        return Auto(screen);
     }
 
     public static void Menu()
@@ -154,37 +163,20 @@ public static class Scenes
             Set(options, "Ttl_" + page, Ui("Ttl_" + page, options.gameObject, 0, 0));
         Auto(options);
 
-        var store = Add<Tween_Store>(Obj("Store", canvas));
-        store.Btn_BackStore = Hidden(Ui("Btn_BackStore", store.gameObject));
-        store.Ttl = Ui("Ttl", store.gameObject, 0, 0);
-        store.DownPanel = Ui("DownPanel", store.gameObject, -2500);
-        Auto(store);
+        Auto(Screen<Tween_Store>(Obj("Store", canvas), "Btn_BackStore"));
 
-        var campaigns = Add<Tween_Campaigns>(Obj("Campaigns", canvas));
-        campaigns.Btn_BackCamps = Hidden(Ui("Btn_BackCamps", campaigns.gameObject));
-        campaigns.Ttl = Ui("Ttl", campaigns.gameObject, 0, 0);
-        campaigns.DownPanel = Ui("DownPanel", campaigns.gameObject, -2500);
+        var campaigns = Screen<Tween_Campaigns>(Obj("Campaigns", canvas), "Btn_BackCamps");
         campaigns.Btn_Camps = Row("Btn_Camp", 4, campaigns.gameObject, 0);
         campaigns.String_CampaignTtl = new[] { "Abandoned City", "Dead Valley", "Coming Soon", "Coming Soon" };
         campaigns.String_Content = new[] { "Clear the city, street by street.", "Take the valley back.", "More missions soon.", "More missions soon." };
         Add<Button>(campaigns.Btn_Next = Ui("Btn_Next", campaigns.gameObject));
         Auto(campaigns);
 
-        var camp1 = Add<Tween_Camp1>(Obj("Camp1", canvas));
-        Campaign(camp1, 1);
-        Auto(camp1);
-        var camp2 = Add<Tween_Camp2>(Obj("Camp2", canvas));
-        Campaign(camp2, 26, "CampLock");
-        Auto(camp2);
-        var camp2New = Add<Tween_Camp2New>(Obj("Camp2New", canvas));
-        Campaign(camp2New, 26, "CampLock");
-        Auto(camp2New);
+        Campaign<Tween_Camp1>(Obj("Camp1", canvas), 1);
+        Campaign<Tween_Camp2>(Obj("Camp2", canvas), 26, "CampLock");
+        Campaign<Tween_Camp2New>(Obj("Camp2New", canvas), 26, "CampLock");
 
-        var consumables = Add<Tween_Consumables>(Obj("Consumables", canvas));
-        consumables.Btn_BackConsu = Hidden(Ui("Btn_BackConsu", consumables.gameObject));
-        consumables.Ttl = Ui("Ttl", consumables.gameObject, 0, 0);
-        consumables.DownPanel = Ui("DownPanel", consumables.gameObject, -2500);
-        Auto(consumables);
+        Auto(Screen<Tween_Consumables>(Obj("Consumables", canvas), "Btn_BackConsu"));
 
         var noMoney = Add<Tween_NoMoney>(Obj("NoMoney", canvas));
         noMoney.PopUpPanel = Ui("PopUpPanel", noMoney.gameObject, 0, 0);
@@ -196,10 +188,8 @@ public static class Scenes
         Auto(energy);
 
         GameObject bonusObj = Hidden(Obj("DailyBonus", canvas));
-        var bonus = Add<Tween_DailyBonus>(bonusObj);
+        var bonus = Screen<Tween_DailyBonus>(bonusObj, null, 2500);
         bonus.BG = Faded(Ui("BG", bonusObj), 1);
-        bonus.Ttl = Ui("Ttl", bonusObj, 0, 0);
-        bonus.DownPanel = Ui("DownPanel", bonusObj, 2500);
         bonus.Panel29 = Hidden(Ui("Panel29", bonusObj));
         bonus.Panel30 = Hidden(Ui("Panel30", bonusObj));
         Auto(bonus);
@@ -325,10 +315,7 @@ public static class Scenes
         game.Text_FireBottle = Add<Text>(Obj("Text_FireBottle", playArea));
 
         GameObject fail = game.LevelFail_Obj = Hidden(Obj("LevelFail", canvas));
-        var lf = Add<Tween_LF>(fail);
-        lf.Ttl = Ui("Ttl", fail, 0, 0);
-        lf.DownPanel = Ui("DownPanel", fail, 2500);
-        Auto(lf);
+        Auto(Screen<Tween_LF>(fail, null, 2500));
 
         GameObject complete = game.LevelComplete_Obj = Hidden(Obj("LevelComplete", canvas));
         var lc = Add<Tween_LC>(complete);
