@@ -119,7 +119,7 @@ public static class Scenes
         return tiles;
     }
 
-    static T Campaign<T>(GameObject g, int firstLevel, string lockName = null) where T : MonoBehaviour, new()
+    static T Campaign<T>(GameObject g, int firstLevel, bool locked = false) where T : MonoBehaviour, new()
     {
         T screen = Screen<T>(g, "Btn_BackCamp1");
         GameObject levelStuff = Obj("LevelStuff", g, 2500);
@@ -127,7 +127,7 @@ public static class Scenes
         Set(screen, "Missions", Tiles(levelStuff, firstLevel));
         Set(screen, "Dots", Row("Dot", 5, g));
         Set(screen, "BG_Camp1", Faded(Ui("BG_Camp1", g, 0, 1, 0), 1, 0.25f));
-        if (lockName != null) Set(screen, lockName, Ui(lockName, g, -2500));
+        if (locked) Set(screen, "CampLock", Ui("CampLock", g, -2500));
         if (screen.GetType().GetField("Stars") != null)
         {
             Set(screen, "Stars", Row("Star", 3, g));
@@ -173,8 +173,8 @@ public static class Scenes
         Auto(campaigns);
 
         Campaign<Tween_Camp1>(Obj("Camp1", canvas), 1);
-        Campaign<Tween_Camp2>(Obj("Camp2", canvas), 26, "CampLock");
-        Campaign<Tween_Camp2New>(Obj("Camp2New", canvas), 26, "CampLock");
+        Campaign<Tween_Camp2>(Obj("Camp2", canvas), 26, true);
+        Campaign<Tween_Camp2New>(Obj("Camp2New", canvas), 26, true);
 
         Auto(Screen<Tween_Consumables>(Obj("Consumables", canvas), "Btn_BackConsu"));
 

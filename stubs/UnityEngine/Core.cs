@@ -25,7 +25,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0) => Engine.Destroy(obj, t);
 
         public static void DontDestroyOnLoad(Object target) =>
-            Engine.Keep((target as GameObject ?? (target as Component).gameObject).transform.root);
+            Engine.Keep(((GameObject)target).transform.root);
     }
 
     public sealed class GameObject : Object
