@@ -28,7 +28,7 @@ public class LevelFlowTests
     }
 
     [Fact]
-    public void L11_PauseFreezesTheLevelAndResumeRestoresSoundOnlyWhenOn()
+    public void L11_PauseFreezesTheLevelAndResumeRestoresTheSound()
     {
         Play();
         Engine.Run(1);
@@ -42,14 +42,10 @@ public class LevelFlowTests
         Assert.False(Game.LevelComplete_Obj.activeSelf);
         Assert.Equal(0, Scale(Tween_VideoPopUp.myScript.Panel_LifePopUp));
         Game.BtnPause_CallOut();
-        Assert.Equal((1f, 0f, true, false), (Time.timeScale, AudioListener.volume, Game.PlayArea_Obj.activeSelf, Game.Pause_Obj.activeSelf));
+        Assert.Equal((1f, 1f, true, false), (Time.timeScale, AudioListener.volume, Game.PlayArea_Obj.activeSelf, Game.Pause_Obj.activeSelf));
         Engine.Run(1);
         Assert.True(Game.LevelComplete_Obj.activeSelf);
         Assert.Equal(1, Scale(Tween_VideoPopUp.myScript.Panel_LifePopUp));
-        PlayerPrefs.SetString("SoundString", "On");
-        Game.BtnPause_Call();
-        Game.BtnPause_CallOut();
-        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
@@ -88,7 +84,7 @@ public class LevelFlowTests
         Assert.Equal((3, 3, 650), (PlayerPrefs.GetInt(MyGamePrefs.UnlockedLevels), PlayerPrefs.GetInt(MyGamePrefs.TotalBadge), PlayerPrefs.GetInt(MyGamePrefs.TotalCash)));
         Assert.Equal("101", PlayerPrefs.GetString(MyGamePrefs.StarCount[1]));
         Engine.Run(2.1f);
-        Assert.True(Tween_LC.myScript.StarsGold[0].activeSelf && Tween_LC.myScript.StarsGold[1].activeSelf && Tween_LC.myScript.StarsGold[2].activeSelf);
+        Assert.Equal(new[] { true, false, true }, System.Array.ConvertAll(Tween_LC.myScript.StarsGold, g => g.activeSelf));
         Engine.Run(7);
         var lc = Tween_LC.myScript;
         int shots = Game.ShootedBulletCount;
@@ -113,6 +109,12 @@ public class LevelFlowTests
     [Fact]
     public void L12_TheStarsNeedTheHeadshotRuleAndAccuracy25()
     {
+        Play();
+        Game.ShootedBulletCount = 4;
+        Fire(0.25f);
+        Engine.Run(4.6f);
+        Assert.Equal("100", PlayerPrefs.GetString(MyGamePrefs.StarCount[1]));
+        Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(Tween_LC.myScript.StarsGold, g => g.activeSelf));
         Play();
         Game.ShootedBulletCount = 4;
         Game.HeadShotCount = 2;
@@ -176,8 +178,18 @@ public class LevelFlowTests
     }
 
     [Fact]
-    public void L14_WithPopUpOnlyOnceRunningOutOfTimeKillsThePlayer()
+    public void L14_WithPopUpOnlyOnceRunningOutOfTimeKillsThePlayerButNotAfterAWin()
     {
+        Play();
+        Fire(0.25f);
+        TimerScript.myScript.TimeLeft = 0.1f;
+        Engine.Run(1);
+        Assert.Equal(0.1f, TimerScript.myScript.TimeLeft);
+        Assert.Equal(0, Scale(Tween_VideoPopUp.myScript.Panel_TimePopUp));
+        Tween_VideoPopUp.myScript.Is_PopUpOnlyOnce = true;
+        TimerScript.myScript.TimeLeft = 0.1f;
+        Engine.Run(1);
+        Assert.False(Anim.GetBool("Is_Dead"));
         Play();
         Tween_VideoPopUp.myScript.Is_PopUpOnlyOnce = true;
         Engine.Frame();

@@ -153,6 +153,10 @@ public class MenuTests
         Engine.Run(0.5f);
         Assert.False(camp.MissionScroll.activeSelf);
         Assert.Equal(2500, X(camp.LevelStuff));
+        Menu(unlocked: 38);
+        Tween_Camp1.myScript.Camp1_In();
+        Assert.Equal("Mission 25", Tween_Camp1.myScript.Mission_Name.text);
+        Assert.DoesNotContain(Tween_Camp1.myScript.Missions, m => m.GetComponent<LevelDetails>().LockObj.activeSelf);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static World;
@@ -168,14 +169,14 @@ public class PlayerTests
     }
 
     [Fact]
-    public void L8_ThrowsTakeOneFromTheirSavedCountAndNoneLeftThrowsNothing()
+    public void L8_ThrowsTakeOneFromTheFirstRunStockAndNoneLeftThrowsNothing()
     {
         Play();
-        PlayerPrefs.SetInt(MyGamePrefs.TotalGrenades, 2);
         Engine.Frame();
+        Assert.Equal(("3", "3"), (GameManager.myScript.Text_Grenade.text, GameManager.myScript.Text_FireBottle.text));
         Tps.GrenadeCall_In(1);
         Engine.Frame();
-        Assert.Equal("1", GameManager.myScript.Text_Grenade.text);
+        Assert.Equal("2", GameManager.myScript.Text_Grenade.text);
         Assert.True(Anim.GetBool("Is_Grenade"));
         Assert.Equal(TPS_Controls.PlayerStates.GrenadeThorwing, Tps.PlayerState);
         Rigidbody thrown = Engine.Find<Rigidbody>().FindLast(b => b.name == "Grenade(Clone)");
@@ -184,15 +185,13 @@ public class PlayerTests
         Engine.Run(1.3f);
         Assert.Equal(TPS_Controls.PlayerStates.Idle, Tps.PlayerState);
         Assert.False(Anim.GetBool("Is_Grenade"));
-        Tps.GrenadeCall_In(2);
-        Engine.Frame();
-        Assert.Null(Find("FireBottle(Clone)"));
+        for (int i = 0; i < 4; i++)
+        {
+            Tps.GrenadeCall_In(2);
+            Engine.Run(1.3f);
+        }
+        Assert.Equal(3, Engine.Find<Transform>().Count(t => t.name == "FireBottle(Clone)"));
         Assert.Equal("0", GameManager.myScript.Text_FireBottle.text);
-        PlayerPrefs.SetInt(MyGamePrefs.TotalFireBottles, 1);
-        Tps.GrenadeCall_In(2);
-        Engine.Frame();
-        Assert.NotNull(Find("FireBottle(Clone)"));
-        Assert.Equal(0, PlayerPrefs.GetInt(MyGamePrefs.TotalFireBottles));
     }
 
     [Fact]

@@ -250,6 +250,12 @@ public class WeaponTests
         Engine.Run(5.1f);
         Assert.Null(Find("Drone"));
         Play();
+        drone = Find("Drone").GetComponent<DroneTest>();
+        Engine.Run(6);
+        drone.ApplyDamage(100);
+        Engine.Run(4.2f);
+        Assert.True(drone.transform.position.y < 0);
+        Play();
         Engine.Frame();
         Input.PressKey(KeyCode.A);
         Engine.Frame();

@@ -46,8 +46,10 @@ static class World
     public static Transform Character => TPS_Controls.myScript.Character.transform;
     public static GameObject Soldier => Find("Soldier");
 
+    /// <summary>Holds the fire button after at least one frame, once the level's gun is on.</summary>
     public static void Fire(float seconds)
     {
+        Engine.Frame();
         PlayAreaManager.myScript.BtnFire_Call();
         Engine.Run(seconds);
         PlayAreaManager.myScript.BtnFire_CallOut();

@@ -109,7 +109,7 @@ public class DroneTest : MonoBehaviour
         transform.gameObject.GetComponent<Rigidbody>().AddForce(0, 0, 1, ForceMode.Impulse);
         CancelInvoke("DropBomb");
         CancelInvoke("GotoTarget");
-        CancelInvoke("GotoBase");
+        StopCoroutine("GotoBase");
         CancelInvoke("GotoTargetOffset");
         Destroy(gameObject, 5f);
     }

@@ -220,8 +220,8 @@ public class GameManager : MonoBehaviour
             if (temp[0] != '1')
             {
                 temp[0] = '1';
-                // Star 1 is granted on any completion. Each star's animation is invoked whether or
-                // not it was earned this time.
+                // Star 1 is granted on any completion. Each star's animation is invoked when it is
+                // earned, this time or before.
                 Tween_LC.myScript.Invoke("OnStar1", 1);
             }
             else if (temp[0] == '1')
@@ -235,8 +235,8 @@ public class GameManager : MonoBehaviour
                 if (myScript.HeadShotCount / 2 >= myScript.TotalKills)
                 {
                     temp[1] = '1';
+                    Tween_LC.myScript.Invoke("OnStar2", 1.5f);
                 }
-                Tween_LC.myScript.Invoke("OnStar2", 1.5f);
             }
             else if (temp[1] == '1')
             {
@@ -248,8 +248,8 @@ public class GameManager : MonoBehaviour
                 if (myScript.Accuracy >= 25)
                 {
                     temp[2] = '1';
+                    Tween_LC.myScript.Invoke("OnStar3", 2f);
                 }
-                Tween_LC.myScript.Invoke("OnStar3", 2f);
             }
             else if (temp[2] == '1')
             {
@@ -280,8 +280,8 @@ public class GameManager : MonoBehaviour
                 if (myScript.HeadShotCount / 2 >= myScript.TotalKills)
                 {
                     temp[1] = '1';
+                    Tween_LC.myScript.Invoke("OnStar2", 1.5f);
                 }
-                Tween_LC.myScript.Invoke("OnStar2", 1.5f);
             }
             else if (temp[1] == '1')
             {
@@ -293,8 +293,8 @@ public class GameManager : MonoBehaviour
                 if (myScript.Accuracy >= 25)
                 {
                     temp[2] = '1';
+                    Tween_LC.myScript.Invoke("OnStar3", 2f);
                 }
-                Tween_LC.myScript.Invoke("OnStar3", 2f);
             }
             else if (temp[2] == '1')
             {

@@ -34,6 +34,9 @@ public class MenuManager : MonoBehaviour
                 PlayerPrefs.SetString(MyGamePrefs.StarCount[i], "000");
             }
             PlayerPrefs.SetInt(MyGamePrefs.SelectedGun, 1);
+            PlayerPrefs.SetString("SoundString", "On");
+            PlayerPrefs.SetInt(MyGamePrefs.TotalGrenades, 3);
+            PlayerPrefs.SetInt(MyGamePrefs.TotalFireBottles, 3);
         }
         UnlockedLevels = PlayerPrefs.GetInt(MyGamePrefs.UnlockedLevels);
     }

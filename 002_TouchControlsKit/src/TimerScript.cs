@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Counts the level's time down while Is_RunTimer; at 0 the time pop-up is offered.
+/// Counts the level's time down while Is_RunTimer and the level is in play; at 0 the time pop-up is offered.
 /// </summary>
 public class TimerScript : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class TimerScript : MonoBehaviour
 
     void Update()
     {
-        if (!Is_RunTimer)
+        if (!Is_RunTimer || GameManager.myScript.CurrentGameState != GameManager.GameStates.At_InGame)
         {
             return;
         }

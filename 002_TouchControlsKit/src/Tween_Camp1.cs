@@ -245,9 +245,8 @@ public class Tween_Camp1 : MonoBehaviour {
 		Btn_BackSet.sprite = Sprite_ArrowNormal;
 		Btn_NextSet.sprite = Sprite_ArrowGlow;
 
-		// Passes the unlocked level count so MenuManager can pick the starting mission before the
-		// screen is shown.
-		MenuManager.myScript.MissionSelction(MenuManager.myScript.UnlockedLevels);
+		// Picks this campaign's highest unlocked mission, at most 25, before the screen is shown.
+		MenuManager.myScript.MissionSelction(Mathf.Min(MenuManager.myScript.UnlockedLevels, 25));
 
 		BG_Camp1.GetComponent<AlphaScript>().AlphaValue = 1;
 		BG_Camp1.GetComponent<AlphaScript>().TimeInSec = 0.25f;
