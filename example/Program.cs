@@ -2,21 +2,26 @@
 // the user's input read a line at a time as the engine's UI delivers it:
 //   Component.Method [numbers]   calls that public method on the scene's active component of that type
 //   wait S                       runs S seconds of frames
-//   axis NAME V                  holds an input axis
+//   axis NAME V                  holds an input axis (NAME may have spaces: axis Mouse Y -1)
 //   key K                        presses a key
-// After each line it prints the texts that changed on screen and what was logged.
+// After each line it prints the texts that changed on screen and what was logged. An argument
+// sets the platform the game runs on (Android: the touch controls); at start it reads the
+// store-receipt data, as the store's receipt validator does, and prints its sizes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Purchasing.Security;
 using UnityEngine.UI;
 
 public static class Program
 {
-    public static void Main()
+    public static void Main(string[] args)
     {
+        if (args.Length > 0) Application.platform = Enum.Parse<RuntimePlatform>(args[0]);
+        Console.WriteLine("Receipt data: Apple " + AppleTangle.Data().Length + " bytes, Google Play " + GooglePlayTangle.Data().Length + " bytes");
         Scenes.Register();
         Engine.Load("Menu");
         Engine.Frame();
@@ -42,7 +47,7 @@ public static class Program
         switch (words[0])
         {
             case "wait": Engine.Run(Number(words[1])); return;
-            case "axis": Input.SetAxis(words[1], Number(words[2])); Engine.Frame(); return;
+            case "axis": Input.SetAxis(string.Join(" ", words[1..^1]), Number(words[^1])); Engine.Frame(); return;
             case "key": Input.PressKey(Enum.Parse<KeyCode>(words[1])); Engine.Frame(); return;
         }
         string[] call = words[0].Split('.');

@@ -106,12 +106,13 @@ public static class Scenes
 
     // ---- Menu ----
 
-    static GameObject[] Tiles(GameObject parent, int firstLevel)
+    /// <summary>The first five tiles stand in the visible slots, unless all are parked at 2500.</summary>
+    static GameObject[] Tiles(GameObject parent, int firstLevel, bool parked)
     {
         var tiles = new GameObject[25];
         for (int i = 0; i < 25; i++)
         {
-            tiles[i] = Ui("Mission" + (firstLevel + i), parent, i < 5 ? -250 + 125 * i : 2500);
+            tiles[i] = Ui("Mission" + (firstLevel + i), parent, i < 5 && !parked ? -250 + 125 * i : 2500);
             var tile = Add<LevelDetails>(tiles[i]);
             tile.LevelNumber = firstLevel + i;
             tile.LockObj = Ui("Lock", tiles[i]);
@@ -124,7 +125,7 @@ public static class Scenes
         T screen = Screen<T>(g, "Btn_BackCamp1");
         GameObject levelStuff = Obj("LevelStuff", g, 2500);
         Set(screen, "LevelStuff", levelStuff);
-        Set(screen, "Missions", Tiles(levelStuff, firstLevel));
+        Set(screen, "Missions", Tiles(levelStuff, firstLevel, screen is Tween_Camp2));
         Set(screen, "Dots", Row("Dot", 5, g));
         Set(screen, "BG_Camp1", Faded(Ui("BG_Camp1", g, 0, 1, 0), 1, 0.25f));
         if (locked) Set(screen, "CampLock", Ui("CampLock", g, -2500));
@@ -390,9 +391,9 @@ public static class Scenes
         GameObject hull = Obj("Hull", panzer.gameObject);
         hull.tag = "Panzer";
         var hullBox = Add<Collider>(hull); hullBox.size = new Vector3(4, 2.5f, 6); hullBox.center = new Vector3(0, 1.25f, 0);
-        // The shell waits in the barrel until it is given its speed.
+        // The shell flies from the barrel at the player, 45 units out.
         var shell = Add<PanzerBullet>(Obj("PanzerShell", hull, 0, 1, -3.5f));
-        shell.BulletRange = 45; shell.Exp_Radius = 5; shell.Explosion_Part = explosion;
+        shell.BulletSpeed = 20; shell.BulletRange = 45; shell.Exp_Radius = 5; shell.Explosion_Part = explosion;
         Add<Collider>(shell.gameObject).size = new Vector3(0.3f, 0.3f, 0.3f);
 
         var truck = Add<VehicleAmmoManager>(Obj("GunTruck", null, -12, 0, 35));

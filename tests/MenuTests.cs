@@ -223,6 +223,7 @@ public class MenuTests
         Assert.Equal(3, camp2.Count_Set);
         Assert.True(camp2.Dots[2].activeSelf);
         Assert.Equal(new[] { -250f, -125f, 0, 125, 250 }, Array.ConvertAll(camp2.Missions[10..15], X));
+        Assert.DoesNotContain(camp2.Missions[0..10], m => X(m) < 2500 && X(m) > -2500);
         Assert.Equal(0, X(camp2.DownPanel));
         Assert.True(Tween_Camp2New.myScript.Missions[13].GetComponent<LevelDetails>().LockObj.activeSelf);
         Assert.False(Tween_Camp2New.myScript.Missions[12].GetComponent<LevelDetails>().LockObj.activeSelf);

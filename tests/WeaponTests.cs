@@ -193,8 +193,9 @@ public class WeaponTests
         Assert.True(Vector3.Distance(Heli.transform.position, Vector3.zero) < Vector3.Distance(start, Vector3.zero));
         while (Heli.IsHelicopterShooting) Engine.Frame();
         Assert.True(Vector3.Distance(Heli.transform.position, Vector3.zero) <= Heli.OffsetDistance + 1);
+        int health = PlayerManager.myScript.PlayerHealth;
         Engine.Run(1.05f);
-        Assert.Contains(PlayerManager.myScript.PlayerHealth, new[] { 85, 75 });
+        Assert.Contains(health - PlayerManager.myScript.PlayerHealth, new[] { 15, 25 });
         Assert.True(Anim.GetBool("Is_Hit1") || Anim.GetBool("Is_Hit2"));
     }
 
@@ -268,7 +269,6 @@ public class WeaponTests
         Play();
         Engine.Frame();
         var shell = Find("PanzerShell").GetComponent<PanzerBullet>();
-        shell.BulletSpeed = 20;
         Engine.Run(2.5f);
         Assert.Null(Find("PanzerShell"));
         Assert.InRange(shell.DistanceFromPlayer, 0, 1);
