@@ -180,6 +180,13 @@ public class MenuTests
         Assert.Same(camp.Sprite_ArrowNormal, camp.Btn_BackSet.sprite);
         Assert.Equal(new[] { -250f, -125f, 0, 125, 250 }, Array.ConvertAll(camp.Missions[0..5], X));
         Assert.Equal(2500, X(camp.Missions[5]));
+        camp.CheckNextSets();
+        camp.CheckNextSets();
+        camp.Camp1_Out();
+        camp.Camp1_In();
+        Engine.Run(2);
+        Assert.Equal((1, true), (camp.Count_Set, camp.Dots[0].activeSelf));
+        Assert.Equal(new[] { -250f, 2500 }, new[] { X(camp.Missions[0]), X(camp.Missions[10]) });
     }
 
     [Fact]
@@ -230,6 +237,20 @@ public class MenuTests
         Assert.Equal("Mission 38", Tween_Camp2New.myScript.Mission_Name.text);
         Assert.True(Tween_Camp2New.myScript.MissionScroll.activeSelf);
         Assert.Equal(0, X(Tween_Camp2New.myScript.DownPanel));
+        var camp = Tween_Camp2New.myScript;
+        camp.CheckNextSets();
+        camp.Camp1_Out();
+        camp.Camp1_In();
+        Engine.Run(2);
+        Assert.Equal((1, true), (camp.Count_Set, camp.Dots[0].activeSelf));
+        Assert.Equal(new[] { -250f, 2500 }, new[] { X(camp.Missions[0]), X(camp.Missions[5]) });
+        Menu(unlocked: 28);
+        camp2 = Tween_Camp2.myScript;
+        camp2.Camp1_In();
+        camp2.CheckNextSets();
+        camp2.Camp1_Out();
+        camp2.Camp1_In();
+        Assert.True(camp2.Dots[0].activeSelf);
     }
 
     [Fact]

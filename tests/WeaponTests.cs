@@ -99,6 +99,8 @@ public class WeaponTests
     [InlineData("Drone", 0)]
     [InlineData("Helicopter", 0)]
     [InlineData("DroneCopter", 0)]
+    [InlineData("Hull", 1.25f)]
+    [InlineData("Cargo", 1.5f)]
     public void L6_VehiclesAndAircraftTakeDamage(string target, float y)
     {
         Play();
@@ -107,18 +109,22 @@ public class WeaponTests
         Engine.Frame();
         Find("Drone").GetComponent<DroneTest>().CancelInvoke();
         InSights(target, 1.91f - y);
+        // A vehicle whose health script sits on the hit collider itself.
+        if (target == "Hull") Find(target).AddComponent<PanzerManager>();
+        if (target == "Cargo") Find(target).AddComponent<VehicleAmmoManager>();
         Fire(0.1f);
         Transform vehicle = Find(target).transform;
         float health = target switch
         {
-            "Panzer" => vehicle.GetComponent<PanzerManager>().Panzer_Health,
-            "GunTruck" => vehicle.GetComponent<VehicleAmmoManager>().Vehicle_Health,
+            "Panzer" or "Hull" => vehicle.GetComponent<PanzerManager>().Panzer_Health,
+            "GunTruck" or "Cargo" => vehicle.GetComponent<VehicleAmmoManager>().Vehicle_Health,
             "Drone" => vehicle.GetComponent<DroneTest>().Plane_Health,
             _ => vehicle.GetComponent<HelicopterManager>().HelicopterHealth,
         };
         Assert.Equal(80, health);
         Assert.Equal(0.8f, EnemyHealthBar.myScript.HealthBar.fillAmount, 3);
-        Assert.Contains(Engine.Find<Transform>(), t => t.name == "Impact_Iron(Clone)" && t.parent.root == vehicle);
+        Assert.Single(Engine.Find<Transform>(), t => t.name == "Impact_Iron(Clone)" && t.parent.root == vehicle.root);
+        Assert.Null(Find("Impact_SoftBody(Clone)"));
     }
 
     [Fact]
@@ -275,7 +281,7 @@ public class WeaponTests
         Assert.Equal(100 - (int)((5 - shell.DistanceFromPlayer) * 20), PlayerManager.myScript.PlayerHealth);
         Assert.Null(Find("Barrel"));
         Assert.Null(Find("LandMine"));
-        Assert.NotNull(Find("Explosion(Clone)"));
+        Assert.Equal(3, Engine.Find<Transform>().Count(t => t.name == "Explosion(Clone)"));
     }
 
     [Fact]

@@ -137,13 +137,13 @@ public class HelicopterManager : MonoBehaviour
 				    GameObject myMuzzle_Effect = Instantiate(Muzzle_Effect, Bullet_Pos1.transform.position, Quaternion.identity) as GameObject;
 					  myMuzzle_Effect.transform.parent = Bullet_Pos1.transform;
 				    myMuzzle_Effect.transform.localPosition = Vector3.zero;
-				    myMuzzle_Effect.transform.localRotation=new Quaternion(0,0,0,0);
+				    myMuzzle_Effect.transform.localRotation=Quaternion.identity;
 				    
 						
 					  GameObject myMuzzle_Effect1 = Instantiate(Muzzle_Effect, Bullet_Pos2.transform.position, Quaternion.identity) as GameObject;
 					  myMuzzle_Effect1.transform.parent = Bullet_Pos2.transform;
 					  myMuzzle_Effect1.transform.localPosition = Vector3.zero;
-				    myMuzzle_Effect1.transform.localRotation=new Quaternion(0,0,0,0);
+				    myMuzzle_Effect1.transform.localRotation=Quaternion.identity;
 				    
 				    
 						GameObject MyBullet2 = Instantiate(Bullet, Bullet_Pos2.transform.position, Bullet.transform.localRotation) as GameObject;

@@ -37,12 +37,9 @@ public class PanzerBullet : MonoBehaviour {
     {
 
         Collider[] Colliders = Physics.OverlapSphere(transform.position, Exp_Radius);
+        Instantiate(Explosion_Part, transform.position, Quaternion.identity);
         foreach (Collider hit in Colliders)
         {
-
-            // This runs once per collider in the sphere, so one hit spawns several explosion
-            // effects.
-            Instantiate(Explosion_Part, transform.position, Quaternion.identity);
 
             if (hit.transform.tag.Contains("Barrel_Exp"))
             {

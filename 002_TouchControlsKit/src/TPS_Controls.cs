@@ -516,11 +516,11 @@ public class TPS_Controls : MonoBehaviour
 			 CharacterAnim.GetComponent<Animator> ().SetBool (Is_Shoot, true);
 			CharacterAnim.GetComponent<Animator> ().SetFloat (Value_WeaponNumber, WeaponManger.myScript.WeaponType);
 			 
-			// Any running tween on this object is removed first, so an older FOV or aim tween
+			// Every running tween on this object is removed first, so an older FOV or aim tween
 			// cannot keep overwriting the new one.
-			if(gameObject.GetComponent<iTween>() != null)
+			foreach(iTween tween in gameObject.GetComponents<iTween>())
 			{
-				Destroy(gameObject.GetComponent<iTween>());
+				Destroy(tween);
 			}
 			
 			 if(PlayerState == PlayerStates.Crouch ||PlayerState == PlayerStates.CrouchFiring)

@@ -294,7 +294,10 @@ public class Tween_Camp1 : MonoBehaviour {
 		iTween.ScaleTo(Btn_UnlockCmap1Lvls.gameObject, iTween.Hash ("x", 0f, "time", 0.1, "islocal", true , "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
 		//-------------- Btn_UnlockCmap1Lvls 
 
-		Count_Set = 1;
+		// Pages back to set 1, so the next Camp1_In shows the first five missions and the first dot.
+		while (Count_Set > 1) {
+			CheckBackSets ();
+		}
 
 		BG_Camp1.GetComponent<AlphaScript>().AlphaValue = 0;
 		BG_Camp1.GetComponent<AlphaScript>().TimeInSec = 0.25f;

@@ -86,6 +86,7 @@ public class Tween_Camp2: MonoBehaviour {
 				iTween.MoveTo (Missions [i-5 + 10].gameObject, iTween.Hash ("x", -250 + (125 * (i-5)), "time", 0.75f, "islocal", true, "delay", (i-5) * 0.1f, "easetype", iTween.EaseType.easeInOutSine));
 
 			}
+			Btn_BackSet.sprite = Sprite_ArrowGlow;
 
 		}
 		else if(Count_Set == 3)
@@ -96,6 +97,7 @@ public class Tween_Camp2: MonoBehaviour {
 				iTween.MoveTo (Missions [i-10 + 15].gameObject, iTween.Hash ("x", -250 + (125 * (i-10)), "time", 0.75f, "islocal", true, "delay", (i-10) * 0.1f, "easetype", iTween.EaseType.easeInOutSine));
 
 			}
+			Btn_BackSet.sprite = Sprite_ArrowGlow;
 
 		}
 		else if(Count_Set == 4)
@@ -106,6 +108,7 @@ public class Tween_Camp2: MonoBehaviour {
 				iTween.MoveTo (Missions [i-15+ 20].gameObject, iTween.Hash ("x", -250 + (125 * (i-15)), "time", 0.75f, "islocal", true, "delay", (i-15) * 0.1f, "easetype", iTween.EaseType.easeInOutSine));
 
 			}
+			Btn_BackSet.sprite = Sprite_ArrowGlow;
 
 			Btn_NextSet.sprite = Sprite_ArrowNormal;
 		}
@@ -241,8 +244,8 @@ public class Tween_Camp2: MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Resets to page 1 and parks all 25 tiles at x 2500 at once, so the next Camp1_In starts from
-	/// off screen.
+	/// Resets to page 1 and its dot, and parks all 25 tiles at x 2500 at once, so the next
+	/// Camp1_In starts from off screen.
 	/// </summary>
 	public void Camp1_Out()
 	{
@@ -267,6 +270,7 @@ public class Tween_Camp2: MonoBehaviour {
 		iTween.MoveTo(CampLock.gameObject, iTween.Hash ("x", -2500f, "time", 0.0f, "islocal", true , "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
 
 		Count_Set = 1;
+		CheckDots ();
 		for (int i = 0; i < 25; i++) {
 			iTween.MoveTo (Missions [i].gameObject, iTween.Hash ("x", 2500f, "time", 0.0f, "islocal", true , "delay", 0, "easetype", iTween.EaseType.easeInOutSine));
 		}

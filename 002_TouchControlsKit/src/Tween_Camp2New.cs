@@ -261,9 +261,12 @@ public class Tween_Camp2New : MonoBehaviour {
 		iTween.MoveTo(CampLock.gameObject,iTween.Hash("x",-2500,"time",0,"islocal",true,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 		iTween.ScaleTo(Btn_UnlockCmap2Lvls.gameObject,iTween.Hash("x",0,"time",0.1,"islocal",true,"delay",0,"easetype",iTween.EaseType.easeOutElastic));
 
-		// Reset here so the next Camp1_In starts at set 1 while the arrows show the first-set
-		// state.
-		Count_Set = 1;
+		// Pages back to set 1, so the next Camp1_In shows the first five missions and the first dot
+		// while the arrows show the first-set state.
+		while(Count_Set>1)
+		{
+			CheckBackSets();
+		}
 		BG_Camp1.GetComponent<AlphaScript>().AlphaValue = 0;
 		BG_Camp1.GetComponent<AlphaScript>().TimeInSec = 0.25f;
 		BG_Camp1.GetComponent<AlphaScript>().AlphFade();

@@ -119,12 +119,12 @@ public class Tween_Menu : MonoBehaviour
 			iTween.MoveTo (DownPanel.gameObject, iTween.Hash ("x", 0, "time", 0.75, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutElastic));
 		}
 	}
-	/// <summary>
-	/// StartBGSound has no null check on SoundsManager, unlike the other sound calls.
-	/// </summary>
 	public void StartBGSound()
 	{
-		SoundsManager.myScript.Sound_Menu.GetComponent<AudioSource>().Play();
+		if (SoundsManager.myScript != null)
+		{
+			SoundsManager.myScript.Sound_Menu.GetComponent<AudioSource>().Play();
+		}
 	}
 	public void MenuInNew()
 	{
@@ -159,7 +159,7 @@ public class Tween_Menu : MonoBehaviour
 	}
 	public void MenuInAfterLC()
 	{
-		if (SoundsManager.myScript != null) 
+		if (SoundsManager.myScript != null)
 		{
 			SoundsManager.myScript.StopAllSounds ();
 		

@@ -287,7 +287,7 @@ public class WeaponManger : MonoBehaviour {
 					// aircraft.
 					ImpactClone.transform.parent=hit.transform;
 				}
-				if(hit.transform.GetComponentInParent<PanzerManager>()!=null){
+				else if(hit.transform.GetComponentInParent<PanzerManager>()!=null){
 					
 					if(hit.transform.GetComponentInParent<PanzerManager>().Panzer_Health>0){
 						if(Is_Sniper){
@@ -311,10 +311,10 @@ public class WeaponManger : MonoBehaviour {
 				
 			}
 			
-			// The vehicle tags are handled by separate ifs rather than an else-if chain, so each
-			// is tested independently of the others.
-			if(hit.transform.tag=="GunTruck_Ammo"){
-				if(hit.transform.GetComponent<PanzerManager>()!=null){
+			// The vehicle tags, then body parts, explosives and surfaces, form one else-if chain,
+			// so at most one of these branches runs per shot.
+			else if(hit.transform.tag=="GunTruck_Ammo"){
+				if(hit.transform.GetComponent<VehicleAmmoManager>()!=null){
 					
 					if(hit.transform.GetComponent<VehicleAmmoManager>().Vehicle_Health>0){
 						
@@ -338,7 +338,7 @@ public class WeaponManger : MonoBehaviour {
 					ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 					ImpactClone.transform.parent=hit.transform;
 				}
-				if(hit.transform.GetComponentInParent<VehicleAmmoManager>()!=null){
+				else if(hit.transform.GetComponentInParent<VehicleAmmoManager>()!=null){
 					
 					if(hit.transform.GetComponentInParent<VehicleAmmoManager>().Vehicle_Health>0){
 						if(Is_Sniper){
@@ -363,7 +363,7 @@ public class WeaponManger : MonoBehaviour {
 			}
 			
 			
-			if(hit.transform.tag.Contains("AirCraft") && hit.transform.GetComponent<DroneTest>()!=null){
+			else if(hit.transform.tag.Contains("AirCraft") && hit.transform.GetComponent<DroneTest>()!=null){
 				
 				if(hit.transform.GetComponent<DroneTest>().Plane_Health>0){
 					
@@ -388,7 +388,7 @@ public class WeaponManger : MonoBehaviour {
 				
 			}
 			
-			if(hit.transform.tag.Contains("Drone") && hit.transform.GetComponent<HelicopterManager>()!=null){
+			else if(hit.transform.tag.Contains("Drone") && hit.transform.GetComponent<HelicopterManager>()!=null){
 				
 				if(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth>0){
 					
@@ -413,7 +413,7 @@ public class WeaponManger : MonoBehaviour {
 				
 				
 			}
-			if(hit.transform.tag.Contains("Helicopter") && hit.transform.GetComponent<HelicopterManager>()!=null){
+			else if(hit.transform.tag.Contains("Helicopter") && hit.transform.GetComponent<HelicopterManager>()!=null){
 				
 				if(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth>0){
 					
@@ -438,9 +438,7 @@ public class WeaponManger : MonoBehaviour {
 				
 				
 			}
-			// From here on, body parts, explosives and surfaces form one else-if chain, so at most
-			// one of these branches runs per shot.
-			if(hit.transform.tag=="Enemy_Head"){
+			else if(hit.transform.tag=="Enemy_Head"){
 				
 				if(Is_Sniper){
 					int[] d= {100,100};

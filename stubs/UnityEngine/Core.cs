@@ -78,6 +78,9 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : Component =>
+            components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => (T)c).ToArray();
+
         public T GetComponentInParent<T>() where T : Component
         {
             for (Transform t = transform; t != null; t = t.parent)
