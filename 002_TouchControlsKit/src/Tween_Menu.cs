@@ -159,7 +159,7 @@ public class Tween_Menu : MonoBehaviour
 	}
 	public void MenuInAfterLC()
 	{
-		if (SoundsManager.myScript != null)
+		if (SoundsManager.myScript != null) 
 		{
 			SoundsManager.myScript.StopAllSounds ();
 		
