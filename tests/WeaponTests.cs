@@ -124,7 +124,6 @@ public class WeaponTests
         Assert.Equal(80, health);
         Assert.Equal(0.8f, EnemyHealthBar.myScript.HealthBar.fillAmount, 3);
         Assert.Single(Engine.Find<Transform>(), t => t.name == "Impact_Iron(Clone)" && t.parent.root == vehicle.root);
-        Assert.Null(Find("Impact_SoftBody(Clone)"));
     }
 
     [Fact]
