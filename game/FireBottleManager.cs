@@ -20,7 +20,7 @@ public class FireBottleManager : MonoBehaviour
         if (PlayerPrefs.GetInt(MyGamePrefs.TotalFireBottles) > 0)
         {
             PlayerPrefs.SetInt(MyGamePrefs.TotalFireBottles, PlayerPrefs.GetInt(MyGamePrefs.TotalFireBottles) - 1);
-            GameObject CloneFireBottleObj = Instantiate(FireBottleObj, HandPos.transform.position, Quaternion.identity) as GameObject;
+            GameObject CloneFireBottleObj = Instantiate(FireBottleObj, HandPos.transform.position, Quaternion.identity);
             CloneFireBottleObj.GetComponent<Rigidbody>().AddForce(Camera.main.transform.up * 200f);
             CloneFireBottleObj.GetComponent<Rigidbody>().AddForce(Camera.main.transform.forward * 500f);
         }

@@ -21,7 +21,7 @@ public class GrenadeManager : MonoBehaviour
         if (PlayerPrefs.GetInt(MyGamePrefs.TotalGrenades) > 0)
         {
             PlayerPrefs.SetInt(MyGamePrefs.TotalGrenades, PlayerPrefs.GetInt(MyGamePrefs.TotalGrenades) - 1);
-            GameObject CloneGrenadeObj = Instantiate(GrenadeObj, HandPos.transform.position, Quaternion.identity) as GameObject;
+            GameObject CloneGrenadeObj = Instantiate(GrenadeObj, HandPos.transform.position, Quaternion.identity);
             CloneGrenadeObj.GetComponent<Rigidbody>().AddForce(Camera.main.transform.up * 200f);
             CloneGrenadeObj.GetComponent<Rigidbody>().AddForce(Camera.main.transform.forward * 500f);
         }

@@ -29,7 +29,7 @@ public class GrenadePT : MonoBehaviour
     /// </summary>
     void ThrowGrenade()
     {
-        CloneGrenadeObj = Instantiate(GrenadeObj, Vector3.zero, Quaternion.identity) as GameObject;
+        CloneGrenadeObj = Instantiate(GrenadeObj, Vector3.zero, Quaternion.identity);
         CloneGrenadeObj.GetComponent<Rigidbody>().AddForce(Camera.main.transform.up * 200f);
         CloneGrenadeObj.GetComponent<Rigidbody>().AddForce(Camera.main.transform.forward * 500f);
     }

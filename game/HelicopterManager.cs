@@ -78,7 +78,7 @@ public class HelicopterManager : MonoBehaviour
 		{
         // Fires on any collision, including the ground after CrashLand adds a Rigidbody, so a
         // second crash effect can spawn.
-        CrashEffect = Instantiate(CrashParticle, transform.position, Quaternion.identity) as GameObject;
+        CrashEffect = Instantiate(CrashParticle, transform.position, Quaternion.identity);
         CrashEffect.transform.parent = gameObject.transform;   
         Destroy(gameObject,1);
 		}
@@ -86,7 +86,7 @@ public class HelicopterManager : MonoBehaviour
     {        
         // Cancels every invoke on this script, stopping flight, hover and shooting together.
         CancelInvoke();
-        CrashEffect = Instantiate(CrashParticle, transform.position, Quaternion.identity) as GameObject;
+        CrashEffect = Instantiate(CrashParticle, transform.position, Quaternion.identity);
         CrashEffect.transform.parent = gameObject.transform; 
         // A Rigidbody is only added here; if one already existed the Add would fail and the Get
         // calls would use the old one.
@@ -130,23 +130,23 @@ public class HelicopterManager : MonoBehaviour
         // within 100 units count even though the direction is scaled by 200.
         if (Physics.Raycast(transform.position + Vector3.right * Random.Range(-Player_Offset, Player_Offset), transform.forward * 200, out hit, 100))
         {
-			      GameObject MyBullet = Instantiate(Bullet, Bullet_Pos1.transform.position, Bullet.transform.localRotation) as GameObject;
+			      GameObject MyBullet = Instantiate(Bullet, Bullet_Pos1.transform.position, Bullet.transform.localRotation);
 			      MyBullet.transform.parent = Bullet_Pos1.transform;
 			      MyBullet.transform.localPosition = Vector3.zero;
 			      
-				    GameObject myMuzzle_Effect = Instantiate(Muzzle_Effect, Bullet_Pos1.transform.position, Quaternion.identity) as GameObject;
+				    GameObject myMuzzle_Effect = Instantiate(Muzzle_Effect, Bullet_Pos1.transform.position, Quaternion.identity);
 					  myMuzzle_Effect.transform.parent = Bullet_Pos1.transform;
 				    myMuzzle_Effect.transform.localPosition = Vector3.zero;
 				    myMuzzle_Effect.transform.localRotation=Quaternion.identity;
 				    
 						
-					  GameObject myMuzzle_Effect1 = Instantiate(Muzzle_Effect, Bullet_Pos2.transform.position, Quaternion.identity) as GameObject;
+					  GameObject myMuzzle_Effect1 = Instantiate(Muzzle_Effect, Bullet_Pos2.transform.position, Quaternion.identity);
 					  myMuzzle_Effect1.transform.parent = Bullet_Pos2.transform;
 					  myMuzzle_Effect1.transform.localPosition = Vector3.zero;
 				    myMuzzle_Effect1.transform.localRotation=Quaternion.identity;
 				    
 				    
-						GameObject MyBullet2 = Instantiate(Bullet, Bullet_Pos2.transform.position, Bullet.transform.localRotation) as GameObject;
+						GameObject MyBullet2 = Instantiate(Bullet, Bullet_Pos2.transform.position, Bullet.transform.localRotation);
 			      MyBullet2.transform.parent = Bullet_Pos2.transform;
 			      MyBullet2.transform.localPosition = Vector3.zero;  
 			      

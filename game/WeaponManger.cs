@@ -239,7 +239,7 @@ public class WeaponManger : MonoBehaviour {
 		GameManager.myScript.ShootedBulletCount+=1;
 		// The muzzle flash is spawned at the origin and then parented to the muzzle point. Its
 		// local position is set to zero afterwards, so it ends up exactly on the muzzle.
-		MuzzleSplashClone=Instantiate(MuzzleSplash,Vector3.zero,MuzzleSplashPos.transform.rotation) as GameObject;
+		MuzzleSplashClone=Instantiate(MuzzleSplash,Vector3.zero,MuzzleSplashPos.transform.rotation);
 		MuzzleSplashClone.transform.parent=MuzzleSplashPos.transform;
 		MuzzleSplashClone.transform.localPosition=Vector3.zero;
 		
@@ -281,7 +281,7 @@ public class WeaponManger : MonoBehaviour {
 					// The impact is turned so that its up axis lies along the surface normal. It
 					// is then tilted 90 degrees and given a random twist of -90 to 90 degrees, so
 					// that repeated hits do not look the same.
-					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 					ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 					// The impact is parented to the hit object so that it moves with vehicles and
 					// aircraft.
@@ -303,7 +303,7 @@ public class WeaponManger : MonoBehaviour {
 						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<PanzerManager>().Panzer_Health/100);
 					}
 					
-					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 					ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 					ImpactClone.transform.parent=hit.transform;
 				}
@@ -334,7 +334,7 @@ public class WeaponManger : MonoBehaviour {
 						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<VehicleAmmoManager>().Vehicle_Health/100);
 					}
 					
-					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 					ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 					ImpactClone.transform.parent=hit.transform;
 				}
@@ -354,7 +354,7 @@ public class WeaponManger : MonoBehaviour {
 						EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<VehicleAmmoManager>().Vehicle_Health/100);
 					}
 					
-					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+					ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 					ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 					ImpactClone.transform.parent=hit.transform;
 				}
@@ -381,7 +381,7 @@ public class WeaponManger : MonoBehaviour {
 					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<DroneTest>().Plane_Health/100);
 				}
 				
-				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 				
@@ -407,7 +407,7 @@ public class WeaponManger : MonoBehaviour {
 					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth/100);
 				}
 				
-				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 				
@@ -432,7 +432,7 @@ public class WeaponManger : MonoBehaviour {
 					EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponent<HelicopterManager>().HelicopterHealth/100);
 				}
 				
-				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 				
@@ -455,7 +455,7 @@ public class WeaponManger : MonoBehaviour {
 				EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<EnemyStatus>().CurrentHealth/100);
 				// Blood effects are not parented, so they stay where they were spawned while the
 				// enemy moves on.
-				ImpactClone=Instantiate(Impacts_Blood[0],hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Impacts_Blood[0],hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(0, Random.Range(-90, 90), 0); 
 				
 			}
@@ -474,7 +474,7 @@ public class WeaponManger : MonoBehaviour {
 				EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<EnemyStatus>().CurrentHealth/100);
 				// Body hits use Impacts_Blood[5] and head hits use Impacts_Blood[0], so the array
 				// needs at least six entries.
-				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 0) ) as GameObject;
+				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 0));
 				
 			}
 			
@@ -490,7 +490,7 @@ public class WeaponManger : MonoBehaviour {
 					hit.transform.GetComponentInParent<EnemyStatus>().ApplyDamage(d[rand],0);
 				}
 				EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<EnemyStatus>().CurrentHealth/100);
-				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 0) ) as GameObject;
+				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 0));
 				
 			}
 				
@@ -507,7 +507,7 @@ public class WeaponManger : MonoBehaviour {
 				}
 				EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<EnemyStatus>().CurrentHealth/100);
 				// The left-leg effect gets an extra 90-degree roll that the other limbs do not.
-				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 90) ) as GameObject;
+				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 90));
 				
 			}
 				
@@ -523,7 +523,7 @@ public class WeaponManger : MonoBehaviour {
 					hit.transform.GetComponentInParent<EnemyStatus>().ApplyDamage(d[rand],0);
 				}
 				EnemyHealthBar.myScript.ShowBarPercentage(hit.transform.GetComponentInParent<EnemyStatus>().CurrentHealth/100);
-				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 0) ) as GameObject;
+				ImpactClone=Instantiate(Impacts_Blood[5],hit.point,Quaternion.Euler(0, Random.Range(-90, 90), 0));
 				
 			}
 				else if(hit.transform.tag=="Barrel_Exp"  ){
@@ -537,30 +537,30 @@ public class WeaponManger : MonoBehaviour {
 				
 			}
 			else if(hit.transform.tag=="Road"  ){
-				ImpactClone=Instantiate(Imapact_Concrete,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_Concrete,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 			}
 			else if(hit.transform.tag=="Untagged"  ){
-				ImpactClone=Instantiate(Imapact_Concrete,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_Concrete,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 			}
 			
 			else if(hit.transform.tag=="Vehicle"  ){
-				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_Iron,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 			}
 			else  if(hit.transform!=null){
-				ImpactClone=Instantiate(Imapact_SoftBody,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal)) as GameObject;
+				ImpactClone=Instantiate(Imapact_SoftBody,hit.point,Quaternion.FromToRotation(Vector3.up,hit.normal));
 				ImpactClone.transform.localRotation=ImpactClone.transform.localRotation * Quaternion.Euler(90, Random.Range(-90, 90), 0); 
 				ImpactClone.transform.parent=hit.transform;
 			}
 			
 			// The tracer starts at this weapon's position, not at the camera. It is moved in a
 			// straight line to the hit point over 0.1 seconds, and only when something was hit.
-			BulletLineClone=Instantiate(BulletLine,transform.position,MuzzleSplashPos.transform.rotation) as GameObject;
+			BulletLineClone=Instantiate(BulletLine,transform.position,MuzzleSplashPos.transform.rotation);
 			iTween.MoveTo(BulletLineClone.gameObject, iTween.Hash("x",hit.point.x, "y",hit.point.y,"z",hit.point.z,
 			                                                      "time", 0.1, "delay",0, "easetype",
 			                                                      iTween.EaseType.linear));
