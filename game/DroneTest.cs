@@ -42,10 +42,10 @@ public class DroneTest : MonoBehaviour
     {
         Aircraft_Direction = Player.transform.position - transform.position;
 
-        Vector2 myVector = new Vector2(Player.transform.position.x, Player.transform.position.z);
-        Vector2 myNewVector = new Vector2(transform.position.x, transform.position.z);
+        Vector2 PlayerGroundPos = new Vector2(Player.transform.position.x, Player.transform.position.z);
+        Vector2 AircraftGroundPos = new Vector2(transform.position.x, transform.position.z);
 
-        Distance = Vector2.Distance(myVector, myNewVector);
+        Distance = Vector2.Distance(PlayerGroundPos, AircraftGroundPos);
 
         // Re-aims only when the horizontal distance is within 0.2 of a multiple of 5. For example,
         // 15.1 re-aims but 17 does not. The aim point is 10 units above the player.

@@ -368,11 +368,11 @@ public class Tween_Camp1 : MonoBehaviour {
 		}
 
 		// The saved star value is read one character per star; each of the first three characters
-		// must be present, or S[i] fails when the string has fewer than 3.
-		char[] S = PlayerPrefs.GetString (MyGamePrefs.StarCount [MenuManager.SelectedLevel -1]).ToCharArray();
+		// must be present, or StarArray[i] fails when the string has fewer than 3.
+		char[] StarArray = PlayerPrefs.GetString (MyGamePrefs.StarCount [MenuManager.SelectedLevel -1]).ToCharArray();
 		for (int i = 0; i < 3; i++) {
 			// '1' shows the star at full alpha; anything else dims it to 0.2 and keeps its colour.
-			if (S [i] == '1') {
+			if (StarArray [i] == '1') {
 				Stars [i].gameObject.GetComponent<Image> ().color = new Color (Stars [i].gameObject.GetComponent<Image> ().color.r, Stars [i].gameObject.GetComponent<Image> ().color.g, Stars [i].gameObject.GetComponent<Image> ().color.b, 1f);
 
 			} else {

@@ -266,9 +266,9 @@ public class WeaponManger : MonoBehaviour {
 					
 					if(hit.transform.GetComponent<PanzerManager>().Panzer_Health>0){
 						if(Is_Sniper){
-							int[] ai= {20,30};
-							int rand =Random.Range(0,ai.Length-1);
-							hit.transform.GetComponent<PanzerManager>().ApplyDamage(ai[rand]);
+							int[] dm= {20,30};
+							int rand =Random.Range(0,dm.Length-1);
+							hit.transform.GetComponent<PanzerManager>().ApplyDamage(dm[rand]);
 						}
 						else{
 							int[] dm= {20,30};
